@@ -1,0 +1,25 @@
+using VALNEVIK.Huxley.Domain.LLBLGen.EntityClasses;
+using VALNEVIK.Huxley.Domain.LLBLGen.HelperClasses;
+using VALNEVIK.ARLive.DatabaseOperations.LLBLGen.API;
+using VALNEVIK.ARLive.DatabaseOperations.LLBLGen.Update;
+using VALNEVIK.ARLive.DatabaseOperations.LLBLGen.Update.Filter;
+using VALNEVIK.ARLive.DatabaseOperations.LLBLGen.Update.Set;
+
+namespace VALNEVIK.ARLive.DatabaseOperations.LLBLGen.ProfitSplit
+{
+    /// <summary>
+    /// Sets the posting-disabled flag on one account by record id.
+    /// </summary>
+    public class AccountUpdateAccountPostingDatabaseOperation : UpdateBatchOperation<AccountEntity>
+    {
+        public AccountUpdateAccountPostingDatabaseOperation(int accountId, bool postingDisabled)
+            : base(() => GetFilterExpression(accountId), new UpdateSetValueExpression(AccountFields.PostingDisabled, postingDisabled))
+        {
+        }
+
+        private static IFilterExpression GetFilterExpression(int accountId)
+        {
+            return new FieldPredicateExpression(AccountFields.RecordId, accountId);
+        }
+    }
+}
