@@ -1,5 +1,4 @@
 using VALNEVIK.ARLive.DatabaseOperations.LLBLGen.API;
-using VALNEVIK.ARLive.DatabaseOperations.LLBLGen.Deletion;
 using VALNEVIK.ARLive.DatabaseOperations.LLBLGen.Update.Filter;
 using VALNEVIK.Huxley.Domain.LLBLGen.EntityClasses;
 using VALNEVIK.Huxley.Domain.LLBLGen.HelperClasses;

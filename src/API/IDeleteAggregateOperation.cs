@@ -1,10 +1,9 @@
 namespace VALNEVIK.ARLive.DatabaseOperations.LLBLGen.API
 {
     /// <summary>
-    /// Typed form that exposes the entity being deleted.
+    /// Deletes one aggregate, given by its root entity.
     /// </summary>
-    public interface IDeleteAggregateOperation<out TEntity> : IDeleteAggregateOperation
+    public interface IDeleteAggregateOperation : IAggregateOperation
     {
-        TEntity Entity { get; }
     }
 }
