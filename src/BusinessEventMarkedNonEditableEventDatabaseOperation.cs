@@ -42,8 +42,8 @@ namespace VALNEVIK.ARLive.DatabaseOperations.LLBLGen
 
       var filterExpression = new AndConjunctionExpression(
         // filter expression on date of occurred
-        new FieldCompareValuePredicateExpression(BusinessEventFields.DateOccurred, ComparisonOperator.LessEqual, fromDate),
-        new FieldCompareValuePredicateExpression(BusinessEventFields.DateOccurred, ComparisonOperator.GreaterThan, toDate),
+        new FieldCompareValuePredicateExpression(BusinessEventFields.DateOccurred, ComparisonOperator.GreaterEqual, fromDate),
+        new FieldCompareValuePredicateExpression(BusinessEventFields.DateOccurred, ComparisonOperator.LesserThan, toDate),
 
         // filter expression on editability/deletion
         new OrConjunctionExpression(

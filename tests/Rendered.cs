@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -25,11 +26,11 @@ namespace VALNEVIK.ARLive.DatabaseOperations.LLBLGen.Tests
             return expression == null ? null : Text(expression.ToQueryText);
         }
 
-        private static string Text(System.Func<List<object>, string> render)
+        private static string Text(Func<List<object>, string> render)
         {
             var parameters = new List<object>();
             string text = render(parameters);
-            return text + " | " + string.Join(", ", parameters.Select(value => value == null ? "NULL" : string.Format(CultureInfo.InvariantCulture, "{0}", value)));
+            return text + " | " + string.Join(", ", parameters.Select(value => value == null ? "NULL" : value is DateTime date ? date.ToString("o") : string.Format(CultureInfo.InvariantCulture, "{0}", value)));
         }
     }
 }
