@@ -95,6 +95,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
     /// </summary>
     public class FieldCompareValuePredicate : IPredicate
     {
+        // In the order of ComparisonOperator.
         private static readonly string[] Operators = { "=", "<>", ">", ">=", "<", "<=" };
 
         private readonly IEntityFieldCore _field;
