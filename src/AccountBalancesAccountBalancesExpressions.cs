@@ -49,13 +49,13 @@ namespace VALNEVIK.ARLive.DatabaseOperations.LLBLGen
         /// </summary>
         public static IEnumerable<AccountBalanceUpdateCurrentBalanceDatabaseOperation> CoalesceOperations(IEnumerable<AccountBalanceUpdateCurrentBalanceDatabaseOperation> operationsToCoalesce)
         {
-            // Sums the deltas per account id. A duplicate id inside one operation is counted once
-            // per occurrence.
+            // Sums the deltas per account id. A duplicate id inside one operation is counted once,
+            // as its IN filter matches the row once.
             var perId = new ConcurrentDictionary<int, decimal>();
 
             foreach (var operation in operationsToCoalesce)
             {
-                foreach (int id in operation.EntityIds)
+                foreach (int id in operation.EntityIds.Distinct())
                 {
                     // Copies the loop variable so the update lambda adds the delta of this
                     // operation.
@@ -119,7 +119,7 @@ namespace VALNEVIK.ARLive.DatabaseOperations.LLBLGen
 
             foreach (var operation in operationsToCoalesce)
             {
-                foreach (int id in operation.EntityIds)
+                foreach (int id in operation.EntityIds.Distinct())
                 {
                     var _operation = operation;
                     perId.AddOrUpdate(id, _operation.Delta, (_key, _value) => _value + _operation.Delta);

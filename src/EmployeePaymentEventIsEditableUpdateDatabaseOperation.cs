@@ -48,15 +48,15 @@ namespace VALNEVIK.ARLive.DatabaseOperations.LLBLGen
         }
 
         /// <summary>
-        /// Keeps only the first operation per event id. Two operations on the same id with opposite
-        /// isEditable values collapse to whichever came first, so the later one is dropped.
+        /// Keeps only the last operation per event id. Two operations on the same id with opposite
+        /// isEditable values collapse to the later one, as running both in order would leave it.
         /// </summary>
         public static IEnumerable<IDatabaseCommandOperation> CoalesceOperations(IEnumerable<EmployeePaymentEventIsEditableUpdateDatabaseOperation> source)
         {
             // group by unique key employeePaymentEventId
             return source
                 .GroupBy(c => new { c.EmployeePaymentEventId })
-                .Select(g => g.First());
+                .Select(g => g.Last());
         }
     }
 }

@@ -21,17 +21,23 @@ namespace VALNEVIK.ARLive.DatabaseOperations.LLBLGen.Tests
                 new AccountBalanceUpdateCurrentBalanceDatabaseOperation(5m, 2),
                 new AccountBalanceUpdateCurrentBalanceDatabaseOperation(-2m, 1),
                 new AccountBalanceUpdateCurrentBalanceDatabaseOperation(1m, 3),
-                new AccountBalanceUpdateCurrentBalanceDatabaseOperation(-1m, 3)
+                new AccountBalanceUpdateCurrentBalanceDatabaseOperation(-1m, 3),
+                new AccountBalanceUpdateCurrentBalanceDatabaseOperation(4m, 6, 6)
             }).ToList();
 
             Assert.Equal(
                 new[]
                 {
                     "(COALESCE(CurrentBalance, @p1) + @p2) | 0, 3 WHERE AccountId IN (@p1) | 1",
+                    "(COALESCE(CurrentBalance, @p1) + @p2) | 0, 4 WHERE AccountId IN (@p1) | 6",
                     "(COALESCE(CurrentBalance, @p1) + @p2) | 0, 5 WHERE AccountId IN (@p1) | 2"
                 },
                 merged.Select(operation => Rendered.Set(operation, AccountBalanceFields.CurrentBalance) + " WHERE " + Rendered.Filter(operation.UpdateFilter())).OrderBy(statement => statement));
             Assert.All(merged, operation => Assert.IsType<DateTime>(operation.GetUpdatedEntity().Fields["LastModifiedDate"].CurrentValue));
+
+            // The IN filter matches a listed id's row once, so a repeated id adds its delta once.
+            var foreign = AccountBalanceUpdateCurrentBalanceForeignDatabaseOperation.CoalesceOperations(new[] { new AccountBalanceUpdateCurrentBalanceForeignDatabaseOperation(2m, 6, 6) }).Single();
+            Assert.Equal("(COALESCE(CurrentBalanceForeign, @p1) + @p2) | 0, 2", Rendered.Set(foreign, AccountBalanceFields.CurrentBalanceForeign));
         }
 
         [Fact]

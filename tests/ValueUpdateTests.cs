@@ -45,7 +45,7 @@ namespace VALNEVIK.ARLive.DatabaseOperations.LLBLGen.Tests
         }
 
         [Fact]
-        public void EditableFlagIsSetWhereItDiffersAndMergeKeepsTheFirstOperationPerEvent()
+        public void EditableFlagIsSetWhereItDiffersAndMergeKeepsTheLastOperationPerEvent()
         {
             var first = new EmployeePaymentEventIsEditableUpdateDatabaseOperation(true, 12);
             var other = new EmployeePaymentEventIsEditableUpdateDatabaseOperation(false, 13);
@@ -54,12 +54,10 @@ namespace VALNEVIK.ARLive.DatabaseOperations.LLBLGen.Tests
             Assert.Equal("@p1 | True", Rendered.Set(first, BusinessEventFields.IsEditable));
             Assert.Equal("@p1 | True", Rendered.Set(first, BusinessEventFields.IsDeletable));
 
-            var merged = EmployeePaymentEventIsEditableUpdateDatabaseOperation.CoalesceOperations(new[]
-            {
-                first, new EmployeePaymentEventIsEditableUpdateDatabaseOperation(false, 12), other
-            }).ToList();
+            var last = new EmployeePaymentEventIsEditableUpdateDatabaseOperation(false, 12);
+            var merged = EmployeePaymentEventIsEditableUpdateDatabaseOperation.CoalesceOperations(new[] { first, last, other }).ToList();
             Assert.Equal(2, merged.Count);
-            Assert.Contains(first, merged);
+            Assert.Contains(last, merged);
             Assert.Contains(other, merged);
         }
 

@@ -51,7 +51,7 @@ namespace VALNEVIK.ARLive.DatabaseOperations.LLBLGen.ProfitSplit
 
             foreach (var _operation in operationsToCoalesce)
             {
-                foreach (var _entityId in _operation.EntityIds)
+                foreach (var _entityId in _operation.EntityIds.Distinct())
                 {
                     // Copies the loop variable so the lambda adds this operation's delta.
                     var _operation1 = _operation;
