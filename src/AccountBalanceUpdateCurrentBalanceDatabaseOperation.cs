@@ -57,10 +57,7 @@ namespace VALNEVIK.ARLive.DatabaseOperations.LLBLGen
             {
                 foreach (int id in operation.EntityIds.Distinct())
                 {
-                    // Copies the loop variable so the update lambda adds the delta of this
-                    // operation.
-                    var _operation = operation;
-                    perId.AddOrUpdate(id, _operation.Delta, (_key, _value) => _value + _operation.Delta);
+                    perId.AddOrUpdate(id, operation.Delta, (_key, _value) => _value + operation.Delta);
                 }
             }
 
@@ -121,8 +118,7 @@ namespace VALNEVIK.ARLive.DatabaseOperations.LLBLGen
             {
                 foreach (int id in operation.EntityIds.Distinct())
                 {
-                    var _operation = operation;
-                    perId.AddOrUpdate(id, _operation.Delta, (_key, _value) => _value + _operation.Delta);
+                    perId.AddOrUpdate(id, operation.Delta, (_key, _value) => _value + operation.Delta);
                 }
             }
 

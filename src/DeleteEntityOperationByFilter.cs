@@ -12,7 +12,7 @@ namespace VALNEVIK.ARLive.DatabaseOperations.LLBLGen
 			// The caller's filter is evaluated lazily, on each call of UpdateFilter, and its
 			// predicate is wrapped in a fresh bucket every time.
 			UpdateFilter = () => new RelationPredicateBucket(
-				(IPredicate)updateFilter().GetPredicate());
+				updateFilter().GetPredicate());
 		}
 
 		public Func<IRelationPredicateBucket> UpdateFilter { get; private set; }

@@ -53,9 +53,7 @@ namespace VALNEVIK.ARLive.DatabaseOperations.LLBLGen.ProfitSplit
             {
                 foreach (var _entityId in _operation.EntityIds.Distinct())
                 {
-                    // Copies the loop variable so the lambda adds this operation's delta.
-                    var _operation1 = _operation;
-                    aggregatedOperations.AddOrUpdate(_entityId, _operation.Delta, (_key, _value) => _value + _operation1.Delta);
+                    aggregatedOperations.AddOrUpdate(_entityId, _operation.Delta, (_key, _value) => _value + _operation.Delta);
                 }
             }
 

@@ -56,12 +56,9 @@ namespace VALNEVIK.ARLive.DatabaseOperations.LLBLGen.ProfitSplit
             {
                 foreach (var _entityId in _operation.EntityIds.Distinct())
                 {
-                    // Copies the loop variable so the update lambda captures this iteration's
-                    // operation.
-                    var _operation1 = _operation;
                     // A record listed twice in one operation gets that operation's number added
                     // once, as its IN filter matches the record once.
-                    aggregatedOperations.AddOrUpdate(_entityId, _operation.Number, (_key, _value) => _value + _operation1.Number);
+                    aggregatedOperations.AddOrUpdate(_entityId, _operation.Number, (_key, _value) => _value + _operation.Number);
                 }
             }
 

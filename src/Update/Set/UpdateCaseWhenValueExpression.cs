@@ -94,9 +94,7 @@ namespace VALNEVIK.ARLive.DatabaseOperations.LLBLGen.Update.Set
                 return null;
             }
 
-            // The cast allows the ORM's arithmetic operator to build the addition as an SQL
-            // expression.
-            return (EntityField2)(object)Functions.Coalesce(Field, decimal.Zero) + this.Delta;
+            return Functions.Coalesce(Field, decimal.Zero) + this.Delta;
 
         }
 
