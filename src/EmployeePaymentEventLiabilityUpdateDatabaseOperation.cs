@@ -29,12 +29,12 @@ namespace VALNEVIK.ARLive.DatabaseOperations.LLBLGen
 
         /// <summary>
         /// Matches by line RecordId and only when the flag differs from the target, so setting the
-        /// existing value updates no rows. The parameter name says event, but it holds the line id.
+        /// existing value updates no rows.
         /// </summary>
-        private static IFilterExpression GetFilterExpression(int employeePaymentEventId, bool isLiabilityPaid)
+        private static IFilterExpression GetFilterExpression(int employeePaymentEventLineId, bool isLiabilityPaid)
         {
             return new AndConjunctionExpression(
-                        new FieldPredicateExpression(EmployeePaymentEventLineFields.RecordId, employeePaymentEventId),
+                        new FieldPredicateExpression(EmployeePaymentEventLineFields.RecordId, employeePaymentEventLineId),
                         new FieldPredicateExpression(EmployeePaymentEventLineFields.IsLiabilityPaid, !isLiabilityPaid)
             );
         }

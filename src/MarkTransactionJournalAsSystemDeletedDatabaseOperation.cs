@@ -10,7 +10,7 @@ namespace VALNEVIK.ARLive.DatabaseOperations.LLBLGen
 {
     /// <summary>
     /// Batch update on journal transactions: matching rows get a null BusinessEventId and Status 1,
-    /// which the existing inline note marks as system deleted.
+    /// system deleted.
     /// </summary>
     public class MarkTransactionJournalAsSystemDeletedDatabaseOperation : UpdateBatchOperation<VALNEVIK.Huxley.Domain.LLBLGen.EntityClasses.JournalTransactionEntity>
     {

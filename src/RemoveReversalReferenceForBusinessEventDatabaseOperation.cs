@@ -28,12 +28,12 @@ namespace VALNEVIK.ARLive.DatabaseOperations.LLBLGen
         /// The ids are matched against ReversalBusinessEventId, not the events' own record ids.
         /// Filtering on type as well leaves references on events of other types untouched.
         /// </summary>
-        private static IFilterExpression GetFilterExpression(BusinessEventOfType type, int[] bankFeedTransactionIds)
+        private static IFilterExpression GetFilterExpression(BusinessEventOfType type, int[] businessEventIds)
         {
             return new AndConjunctionExpression
             (
                 new FieldPredicateExpression(BusinessEventFields.Type, (int)type),
-                new FieldPredicateExpression(BusinessEventFields.ReversalBusinessEventId, bankFeedTransactionIds)
+                new FieldPredicateExpression(BusinessEventFields.ReversalBusinessEventId, businessEventIds)
             );
         }
     }

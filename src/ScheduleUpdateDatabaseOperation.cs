@@ -58,9 +58,9 @@ namespace VALNEVIK.ARLive.DatabaseOperations.LLBLGen
             return list.ToArray();
         }
 
-        private static IFilterExpression GetFilterExpression(int schedulId)
+        private static IFilterExpression GetFilterExpression(int scheduleId)
         {
-            return new FieldPredicateExpression(ScheduleFields.RecordId, schedulId);
+            return new FieldPredicateExpression(ScheduleFields.RecordId, scheduleId);
         }
     }
 }
